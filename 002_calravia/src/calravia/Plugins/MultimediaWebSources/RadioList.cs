@@ -3,8 +3,6 @@ using System.Data;
 using System.Xml;
 using System.Collections.Generic;
 
-using BTUtils;
-using calravia.Multimedia.websource;
 
 namespace calravia.Plugins.MultimediaWebSources
 {
@@ -825,5 +823,63 @@ namespace calravia.Plugins.MultimediaWebSources
       return xmlRadioList;
     }
     #endregion
+  }
+
+  /*
+   * It's an object that identifies a radio genre and its station list
+   */
+  internal class RadioGenre
+  {
+    #region Private Fields
+
+    private String _name;
+    private RadioStationList _stationListForGenre;
+
+    #endregion
+    #region Public Properties
+
+    public String Name
+    {
+      get { return _name; }
+      set { _name = value; }
+    }
+
+    /// <summary>
+    /// Null for a genre that has no station list.
+    /// </summary>
+    public RadioStationList StationListForGenre
+    {
+      get { return _stationListForGenre; }
+      set { _stationListForGenre = value; }
+    }
+
+    #endregion
+    #region Constructors
+
+    public RadioGenre(String name)
+    {
+      _name = name;
+    }
+
+    public RadioGenre(XmlNode n)
+    {
+      _name = MMWebSourcesUtility.getXMLNodeAttribute(n, "name");
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Writes the genre with its station list as its first child, the way RadioGenreList reads it.
+    /// </summary>
+    internal XmlElement GenerateXml(XmlDocument xmlDoc)
+    {
+      XmlElement xmlGenre = xmlDoc.CreateElement(MMWebSourcesUtility.XML_GENRE);
+      xmlGenre.SetAttribute("name", _name);
+      if (_stationListForGenre != null)
+      {
+        xmlGenre.AppendChild(_stationListForGenre.GenerateXml(xmlDoc));
+      }
+      return xmlGenre;
+    }
   }
 }

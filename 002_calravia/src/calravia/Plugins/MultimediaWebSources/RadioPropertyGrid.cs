@@ -3,8 +3,6 @@ using System.ComponentModel;
 using VisualHint.SmartPropertyGrid;
 using calravia.common.Grids;
 using calravia.common.Grids.PropertyGrids;
-using Logging;
-using calravia.BTUtils.subsystems.domoticarea.plugins;
 using calravia.BTUtils.validation;
 
 namespace calravia.Plugins.MultimediaWebSources {
@@ -46,7 +44,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                                typeof(string), (object) _selectedRadio.Name, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.name")
                                                 );
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     // Every row is made read-only after its feel is set, so the "edit" feel
                     // displays the text without allowing changes.
@@ -56,7 +54,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                        typeof(string), (object)_selectedRadio.Description, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.description")
                                         );
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     p.Property.Value.ReadOnly = true;
 
@@ -64,7 +62,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                        typeof(string), (object)_selectedRadio.Address, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.url")
                                 )                                ;
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     p.Property.Value.ReadOnly = true;
 
@@ -74,7 +72,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                        typeof(string), (object)_selectedRadio.Br, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.br")
                                 )                                ;
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     p.Property.Value.ReadOnly = true;
 
@@ -82,7 +80,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                        typeof(string), (object)_selectedRadio.Genre, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.genre")
                                 )                                ;
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     p.Property.Value.ReadOnly = true;
 
@@ -90,7 +88,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                                        typeof(string), (object)_selectedRadio.Ct, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.ct")
                                 );
 
-                    p.Property.Tag = PropertyStatusTags.DEFAULT;
+                    p.Property.Tag = PropertyStatusTags.Default;
                     p.Property.Feel = this.GetRegisteredFeel("edit");
                     p.Property.Value.ReadOnly = true;
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 
-using BTUtils;
 
 namespace calravia.Plugins.MultimediaWebSources
 {
