@@ -213,17 +213,13 @@ namespace calravia.Plugins.MultimediaWebSources
         /// </summary>
         private object ItemOfRow(DataRow row)
         {
+            if (_type == PluginType.WebCam)
+                return MultimediaWebSourcesData.WebCamList.GetWebCam(row[MMWebSourcesUtility.COL_NAME_URL].ToString());
             string id = row[MMWebSourcesUtility.COL_NAME_ID].ToString();
-            switch (_type)
-            {
-                case PluginType.Radio:
-                    return MultimediaWebSourcesData.GenreList.GetRadioStation(id, row[MMWebSourcesUtility.COL_NAME_URL_RADIO_TV].ToString(),
-                                                                             row[MMWebSourcesUtility.COL_NAME_GENRE].ToString());
-                case PluginType.TV:
-                    return MultimediaWebSourcesData.TvList.GetTvStation(id, row[MMWebSourcesUtility.COL_NAME_URL_RADIO_TV].ToString());
-                default:
-                    return MultimediaWebSourcesData.WebCamList.GetWebCam(row[MMWebSourcesUtility.COL_NAME_URL].ToString());
-            }
+            string address = row[MMWebSourcesUtility.COL_NAME_URL_RADIO_TV].ToString();
+            if (_type == PluginType.TV)
+                return MultimediaWebSourcesData.TvList.GetTvStation(id, address);
+            return MultimediaWebSourcesData.GenreList.GetRadioStation(id, address, row[MMWebSourcesUtility.COL_NAME_GENRE].ToString());
         }
 
         private static IList SelectedItems()
