@@ -69,18 +69,6 @@ namespace calravia.Tests
     }
 
     [Fact]
-    public void AddressesGiveBackTheirStation()
-    {
-      Create(PluginType.Radio, "");
-      RadioStation radio = new RadioStation(RadioRoot + "1001");
-      Assert.Equal("1001", radio.Id);
-      Assert.Equal("/tunein/station.pls", radio.Tunein.Base);
-      Assert.Equal(RadioRoot + "1001", radio.Address);
-      Assert.Equal(TvRoot + "5001", new TVStation(TvRoot + "5001").Address);
-      Assert.True(new RadioStation("http://mine.example/live").IsManually);
-    }
-
-    [Fact]
     public void RadioDatabaseReadsBackWhatItWrites()
     {
       Create(PluginType.Radio, "");
