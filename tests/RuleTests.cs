@@ -87,6 +87,19 @@ namespace calravia.Tests
     }
 
     [Fact]
+    public void StationsWithoutAGenreShareOneUnknownGenre()
+    {
+      RadioGenreList list = new RadioGenreList();
+      foreach (string genre in new[] { null, "" })
+      {
+        RadioStationList stations = new RadioStationList();
+        stations.AddRadio(Radio("-1", "128", "audio/mpeg", "http://" + (genre == null ? "a" : "b") + ".example/"), genre);
+        list.UpdateSingleRadioList(stations, genre);
+      }
+      Assert.Equal(2, list.ListOfGenre.Single(g => g.Name == "Unknown").StationListForGenre.ListOfStation.Count);
+    }
+
+    [Fact]
     public void OtherLanguagesFallBackToEnglish()
     {
       Assert.Equal("Error", LanguageManager.InitLanguage("it", typeof(MMWebSourcesUtility).Assembly, null).GetString("error"));

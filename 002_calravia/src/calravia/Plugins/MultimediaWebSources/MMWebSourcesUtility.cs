@@ -414,7 +414,7 @@ namespace calravia.Plugins.MultimediaWebSources
                     loopCounter++;
                     try
                     {
-                        xmlDoc.Load(RADIOSHOUTCAST_GENRE_LIST_ADDRESS + "?genre=" + genre);
+                        xmlDoc.Load(RADIOSHOUTCAST_GENRE_LIST_ADDRESS + "?genre=" + Uri.EscapeDataString(genre));
                         bAck = true;
                     }
                     catch (WebException)
@@ -436,7 +436,7 @@ namespace calravia.Plugins.MultimediaWebSources
                     return null;
                 }
             }
-            catch (Exception e) {}
+            catch (Exception e) { LogException("[MultimediaWebSourcesUtility][GetOnlineRadioStationList]", e); }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -477,7 +477,7 @@ namespace calravia.Plugins.MultimediaWebSources
                     // add time stamp
                     XmlNode xmlN = xmlDoc.SelectSingleNode(MMWebSourcesUtility.XML_STATIONLIST);
                     XmlAttribute lastUpdate = xmlDoc.CreateAttribute(XML_LASTUPDATE);
-                    lastUpdate.InnerText = DateTime.Now.ToString(MMWebSourcesUtility.dtExactFormat);
+                    lastUpdate.InnerText = DateTime.Now.ToString(MMWebSourcesUtility.dtExactFormat, MMWebSourcesUtility.dtCultureInfo);
                     xmlN.Attributes.Append(lastUpdate);
 
                     // create TV station  List
@@ -493,7 +493,7 @@ namespace calravia.Plugins.MultimediaWebSources
                 }
                 return null;
             }
-            catch (Exception e) {}
+            catch (Exception e) { LogException("[MultimediaWebSourcesUtility][GetOnlineTvStationList]", e); }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -515,7 +515,7 @@ namespace calravia.Plugins.MultimediaWebSources
                         // LASTUPDATE uses the fixed invariant format dtExactFormat so it can be
                         // parsed back exactly. TIMESTAMP uses the current culture's short date and
                         // time and is only for display.
-                        genreList.SetAttribute(XML_LASTUPDATE, MultimediaWebSourcesData.GenreList.DtLastUpd.ToString(dtExactFormat));
+                        genreList.SetAttribute(XML_LASTUPDATE, MultimediaWebSourcesData.GenreList.DtLastUpd.ToString(dtExactFormat, dtCultureInfo));
                         foreach (RadioGenre s in MultimediaWebSourcesData.GenreList.ListOfGenre)
                         {
                             XmlElement genre = s.GenerateXml(xmlDoc);
@@ -528,7 +528,7 @@ namespace calravia.Plugins.MultimediaWebSources
                     {
                                 XmlElement stationList = xmlDoc.CreateElement(XML_STATIONLIST);
                                 stationList.SetAttribute(XML_TIMESTAMP, getTimeStamp());
-                                stationList.SetAttribute(XML_LASTUPDATE, MultimediaWebSourcesData.TvList.DtLastUpd.ToString(dtExactFormat));
+                                stationList.SetAttribute(XML_LASTUPDATE, MultimediaWebSourcesData.TvList.DtLastUpd.ToString(dtExactFormat, dtCultureInfo));
                                 foreach (TVStation s in MultimediaWebSourcesData.TvList.ListOfStation)
                                 {
                                     XmlElement station = s.GenerateXml(xmlDoc);

@@ -121,6 +121,8 @@ namespace calravia.Plugins.MultimediaWebSources
     internal void UpdateSingleRadioList(RadioStationList updateRadioList, String genre)
     {
       this.dtLastUpd = DateTime.Now;
+      // A null or empty genre name is stored, and so looked up, as "Unknown".
+      if (genre == null || genre == "") genre = "Unknown";
       foreach (RadioGenre g in _genreList)
       {
         if (g.Name == genre)
@@ -140,8 +142,7 @@ namespace calravia.Plugins.MultimediaWebSources
           return;
         }
       }
-      // A null or empty genre name is stored as "Unknown".
-      RadioGenre genreRadioList = new RadioGenre((genre == null || genre == "") ? "Unknown" : genre);
+      RadioGenre genreRadioList = new RadioGenre(genre);
       genreRadioList.StationListForGenre = updateRadioList;
       // Gives a new genre a tune-in object with an empty base, so saving it can read TuneIn.Base
       // without a null check.

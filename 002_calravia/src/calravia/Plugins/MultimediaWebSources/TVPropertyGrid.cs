@@ -66,7 +66,7 @@ namespace calravia.Plugins.MultimediaWebSources
 
 
           enm = base.AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.TV.url"), typeof(string),
-            _selectedTV.Url, MMWebSourcesUtility.getLocalizedString("PG.TV.Description.url"));
+            _selectedTV.Address, MMWebSourcesUtility.getLocalizedString("PG.TV.Description.url"));
           enm.Property.Tag = PropertyStatusTags.Default;
           enm.Property.Feel = base.GetRegisteredFeel("edit");
           enm.Property.Value.ReadOnly = true;
