@@ -1,8 +1,8 @@
-using System.Linq;
 using System.Windows.Forms;
 using calravia.templates;
 using Janus.Windows.EditControls;
 using Xunit;
+using static calravia.Tests.Plugin;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -10,11 +10,6 @@ namespace calravia.Tests
 {
   public class DorroRioTests
   {
-    static T Find<T>(Control form, string name) where T : Control
-    {
-      return (T)form.Controls.Find(name, true).Single();
-    }
-
     [Fact]
     public void TemplateWindowHasItsControlsAndArt()
     {
