@@ -41,7 +41,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     PropertyEnumerator p;
 
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.name"),
-                                               typeof(string), (object) _selectedRadio.Name, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.name")
+                                               typeof(string), _selectedRadio.Name, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.name")
                                                 );
 
                     p.Property.Tag = PropertyStatusTags.Default;
@@ -51,7 +51,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     p.Property.Value.ReadOnly = true;
 
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.description"),
-                                       typeof(string), (object)_selectedRadio.Description, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.description")
+                                       typeof(string), _selectedRadio.Description, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.description")
                                         );
 
                     p.Property.Tag = PropertyStatusTags.Default;
@@ -59,7 +59,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     p.Property.Value.ReadOnly = true;
 
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.url"),
-                                       typeof(string), (object)_selectedRadio.Address, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.url")
+                                       typeof(string), _selectedRadio.Address, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.url")
                                 )                                ;
 
                     p.Property.Tag = PropertyStatusTags.Default;
@@ -69,7 +69,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     // Bit rate and content type are appended as string properties, so their values
                     // are shown as text.
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.br"),
-                                       typeof(string), (object)_selectedRadio.Br, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.br")
+                                       typeof(string), _selectedRadio.Br, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.br")
                                 )                                ;
 
                     p.Property.Tag = PropertyStatusTags.Default;
@@ -77,7 +77,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     p.Property.Value.ReadOnly = true;
 
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.genre"),
-                                       typeof(string), (object)_selectedRadio.Genre, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.genre")
+                                       typeof(string), _selectedRadio.Genre, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.genre")
                                 )                                ;
 
                     p.Property.Tag = PropertyStatusTags.Default;
@@ -85,7 +85,7 @@ namespace calravia.Plugins.MultimediaWebSources {
                     p.Property.Value.ReadOnly = true;
 
                     p = AppendManagedProperty(_rootEnum, _id++, MMWebSourcesUtility.getLocalizedString("PG.Radio.ct"),
-                                       typeof(string), (object)_selectedRadio.Ct, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.ct")
+                                       typeof(string), _selectedRadio.Ct, MMWebSourcesUtility.getLocalizedString("PG.Radio.Description.ct")
                                 );
 
                     p.Property.Tag = PropertyStatusTags.Default;
