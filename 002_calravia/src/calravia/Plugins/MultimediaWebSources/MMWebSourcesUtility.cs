@@ -332,8 +332,7 @@ namespace calravia.Plugins.MultimediaWebSources
             }
             else
             {
-                string s = global::MultimediaWebSources.Resource.RadioGenre_websrc_medium;
-                xmlDoc.LoadXml(s);
+                xmlDoc.LoadXml(global::MultimediaWebSources.Resource.RadioGenre_websrc_medium);
                 // Save needs a writable _DBPath. If the save fails, the exception leaves this
                 // method before the list is built.
                 xmlDoc.Save(offLineFileName);
@@ -722,8 +721,7 @@ namespace calravia.Plugins.MultimediaWebSources
             }
             else
             {
-                string s = global::MultimediaWebSources.Resource.TV_websrc;
-                xmlDoc.LoadXml(s);
+                xmlDoc.LoadXml(global::MultimediaWebSources.Resource.TV_websrc);
                 xmlDoc.Save(offlineFileName);
             }
 
@@ -788,8 +786,7 @@ namespace calravia.Plugins.MultimediaWebSources
             }
             else
             {
-                string s = global::MultimediaWebSources.Resource.Webcam_websrc;
-                xmlDoc.LoadXml(s);
+                xmlDoc.LoadXml(global::MultimediaWebSources.Resource.Webcam_websrc);
                 xmlDoc.Save(offlineFileName);
             }
 
@@ -808,8 +805,7 @@ namespace calravia.Plugins.MultimediaWebSources
                 {
                     if (nn.InnerText != null && nn.InnerText != string.Empty)
                     {
-                        string entry = nn.InnerText;
-                        retValue.Add(new WebCam(entry));
+                        retValue.Add(new WebCam(nn.InnerText));
                     }
 
                 }
@@ -819,9 +815,7 @@ namespace calravia.Plugins.MultimediaWebSources
             {
                 if (n.InnerText != null && n.InnerText != string.Empty)
                 {
-                    string entry = n.InnerText;
-
-                    retValue.Add(new WebCam(entry));
+                    retValue.Add(new WebCam(n.InnerText));
                 }
             }
             return retValue;
@@ -922,21 +916,18 @@ namespace calravia.Plugins.MultimediaWebSources
             TVSHOUTCAST_ALLTV_LIST_ADDRESS = getXMLNodeValue(xmlDoc.SelectSingleNode("IPMediaPlayerConf/Shoutcast/TVSHOUTCAST_ALLTV_LIST_ADDRESS"));
             TVSHOUTCAST_ROOT_ADDRESS = getXMLNodeValue(xmlDoc.SelectSingleNode("IPMediaPlayerConf/Shoutcast/TVSHOUTCAST_ROOT_ADDRESS"));
             _filterList = new FilterList(xmlDoc.SelectSingleNode("IPMediaPlayerConf/Filters"));
-            return;
         }
 
         internal static string getTimeStamp()
         {
             // This uses the current culture, so the text differs between machines and is not meant
             // to be parsed.
-            string s = string.Format("{0} {1}", DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
-            return s;
+            return string.Format("{0} {1}", DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
         }
 
         internal static string getLocalizedString(string s)
         {
-            string retValue = RM.GetString("MultimediaWebSources."+s);
-            return retValue;
+            return RM.GetString("MultimediaWebSources."+s);
         }
 
         internal static string getLocalizedString(string s, string param)

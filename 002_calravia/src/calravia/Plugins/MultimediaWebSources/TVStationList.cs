@@ -202,9 +202,7 @@ namespace calravia.Plugins.MultimediaWebSources
                     // The first occurrence wins; later duplicates in the file are ignored.
                     if (!TVAlreadyExists(_stationList, name, id, url))
                     {
-                        TVStation tv = new TVStation(n1);
-
-                        AddStationToList(tv);
+                        AddStationToList(new TVStation(n1));
                     }
                 }
             }

@@ -71,9 +71,7 @@ namespace calravia.Plugins.MultimediaWebSources
         /// </summary>
         internal WebCam Clone()
         {
-            WebCam wc = new WebCam(_url, _name, _desc);
-
-            return wc;
+            return new WebCam(_url, _name, _desc);
         }
 
         internal XmlElement GenerateXml(XmlDocument xmlDoc) {

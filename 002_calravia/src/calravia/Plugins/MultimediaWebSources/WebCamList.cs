@@ -22,21 +22,17 @@ namespace calravia.Plugins.MultimediaWebSources
         {
             try
             {
-                XmlNode n = doc.SelectSingleNode(MMWebSourcesUtility.XML_WEBCAMLIST);
                 XmlNodeList l = doc.SelectNodes(MMWebSourcesUtility.XML_WEBCAMLIST + "/webcam");
                 _webCamList = new List<WebCam>();
 
                 foreach (XmlNode n1 in l)
                 {
                     string name = MMWebSourcesUtility.getXMLNodeAttribute(n1, "name");
-                    string desc = MMWebSourcesUtility.getXMLNodeAttribute(n1, "desc");
                     string url = MMWebSourcesUtility.getXMLNodeAttribute(n1, "url");
 
                     if (!WebCamAlreadyExists(_webCamList, name, url))
                     {
-                        WebCam wc = new WebCam(n1);
-
-                        _webCamList.Add(wc);
+                        _webCamList.Add(new WebCam(n1));
                     }
                 }
             }
