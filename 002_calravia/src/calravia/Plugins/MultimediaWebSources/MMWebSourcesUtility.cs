@@ -500,12 +500,12 @@ namespace calravia.Plugins.MultimediaWebSources
             return null;
         }
 
-        public static XmlDocument createXmlDb(PluginType _plugInType)
+        public static XmlDocument createXmlDb(PluginType plugInType)
         {
             XmlDocument xmlDoc = new XmlDocument();
             XmlNode declarationNode = xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null);
             xmlDoc.AppendChild(declarationNode);
-            switch (_plugInType)
+            switch (plugInType)
             {
                 case PluginType.Radio:
                     {
@@ -627,9 +627,9 @@ namespace calravia.Plugins.MultimediaWebSources
             return MMWebSourcesUtility.TVSHOUTCAST_ROOT_ADDRESS + "?id=" + tvID;
         }
 
-        internal static string getTVAddress(TVStation tvID)
+        internal static string getTVAddress(TVStation station)
         {
-            return getTVAddress (tvID.Id);
+            return getTVAddress (station.Id);
         }
 
         internal static string getTVIdFromAddress(string url)
@@ -689,8 +689,8 @@ namespace calravia.Plugins.MultimediaWebSources
                             // A match counts only when the characters on both sides are not
                             // letters. For example "sex" is adult in "sex-tv" but not in "essex",
                             // and "anal" is not adult in "analog".
-                            if (!isStringAlphanumeric(strPrec) && 
-                                !isStringAlphanumeric(strNext) )                               
+                            if (!isStringLetter(strPrec) && 
+                                !isStringLetter(strNext) )                               
                                 return true;
                         }
                     }
@@ -698,7 +698,7 @@ namespace calravia.Plugins.MultimediaWebSources
             }
             return false;
         }
-        private static bool isStringAlphanumeric(string s)
+        private static bool isStringLetter(string s)
         {
             // Only letters count here, so digits do not split a word. For example "xxx1" still
             // matches "xxx", because the '1' after it is not a letter.
